@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Evrelor.Blast;
 using Evrelor.Nes;
+using Actions = Evrelor.Blast.Actions;
 
 namespace Evrelor
 {
@@ -403,7 +404,7 @@ namespace Evrelor
             {
                 var item = new ListViewItem(
                     new string[]{
-						rom.Levels[passages[i].Level].LevelName,
+						rom.Levels[(int)passages[i].Level].LevelName,
 						passages[i].X.ToString() + ", " + passages[i].Y.ToString(),
 						passages[i].IsTankLevel ? "Tank" : "Dude"
 					},
@@ -417,7 +418,7 @@ namespace Evrelor
         private void UpdatePassageListItem(int index)
         {
             Passage pass = rom.Passages[index];
-            Level level = rom.Levels[pass.Level];
+            Level level = rom.Levels[(int)pass.Level];
             // Text is the first column, which holds the passage's level name.
             PassageList.Items[index].Text = level.LevelName;
         }
@@ -681,7 +682,7 @@ namespace Evrelor
                     var pass = rom.Passages[chosenIndex];
                     // The level is switched before the passage is selected, so the editor already
                     // shows the passage's level.
-                    CurrentLevelIndex = pass.Level;
+                    CurrentLevelIndex = (int)pass.Level;
                     levelEditor.SelectedPassage = pass;
                     // Passage coordinates are scaled by 16 for CenterViewOn. For example, X = 5
                     // becomes 80.

@@ -7,6 +7,38 @@ using System.Collections.Generic;
 namespace Evrelor
 {
     /// <summary>
+    /// a named setting whose value is reached as an object
+    /// </summary>
+    public abstract class PropertyItem
+    {
+        public string Name { get; set; }
+        public string Category { get; set; }
+        public string Description { get; set; }
+        public bool Readonly { get; set; }
+
+        /// <summary>
+        /// gets whether ResetValue may be called
+        /// </summary>
+        public virtual bool CanReset { get { return true; } }
+
+        /// <summary>
+        /// gets or sets the item's value in object form.
+        /// </summary>
+        public object Value
+        {
+            get { return getValue(); }
+            set { setValue(value); }
+        }
+
+        protected abstract object getValue();
+        protected abstract void setValue(object value);
+
+        public abstract Type ItemType { get; }
+
+        public abstract void ResetValue();
+    }
+
+    /// <summary>
     /// a generic property item
     /// </summary>
     public class PropertyItem<T> : PropertyItem

@@ -131,6 +131,8 @@ namespace Evrelor.Blast
             Ladder = 0x20,
             Water = 0x40,
             Solid = 0x80,
+            LadderBit = Ladder,
+            DamageBit = Damage,
         }
 
         /// <summary>
@@ -169,6 +171,7 @@ namespace Evrelor.Blast
 			Breakable = 0xC0,
 			LadderInWater = 0x60,
 			Passage = 0x88,
+			guyHidden = Ladder | Damage,
         }
 
         ComboAttributeFlags value;

@@ -10,7 +10,7 @@ namespace Evrelor.Blast.Actions
     /// </summary>
     internal class MoveObjAction : BlastActionQueue.BlastAction
     {
-        public ObjectInstance Obj { get; private set; }
+        public ObjectInstance Obj;
         public Point OldLocation { get; private set; }
         public Point NewLocation { get; private set; }
         public Level Level { get; private set; }

@@ -14,7 +14,7 @@ namespace Evrelor.Blast.Actions
         int oldType;
         int newType;
 
-        public ObjectInstance Obj { get; private set; }
+        public ObjectInstance Obj;
 
         public SetObjType(Level level, ObjectInstance obj, int type)
             : base()

@@ -1,6 +1,3 @@
-using System.IO;
-using Evrelor.Blast;
-using StandIn;
 using Xunit;
 
 namespace Evrelor.Tests
@@ -10,7 +7,7 @@ namespace Evrelor.Tests
         [Fact]
         public void LoadsTheStandInImage()
         {
-            var rom = new BlastRom(new MemoryStream(StandInImage.Build(false)));
+            var rom = TestImage.Load();
             Assert.Equal(16, rom.Levels.Count);
         }
     }

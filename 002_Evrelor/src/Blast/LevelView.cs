@@ -199,7 +199,8 @@ namespace Evrelor.Blast
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            pressed = true;
+            // A press on a screen sets pressed again in PaintObject.
+            pressed = false;
             dragging = false;
             base.OnMouseDown(e);
         }
@@ -242,6 +243,7 @@ namespace Evrelor.Blast
 
             if (!dragging)
             {
+                pressed = true;
                 pressMode = mode;
                 pressCell = cell;
                 lastTarget = new Point(-1, -1);

@@ -31,9 +31,5 @@ namespace Evrelor
         {
             return !(a == b);
         }
-        public override string ToString()
-        {
-            return "(" + X + ", " + Y + ")";
-        }
     }
 }

@@ -167,8 +167,6 @@ namespace Evrelor.Nes
     /// </summary>
     public class iNesHeader
     {
-        public const int Size = 16;
-
         Rom rom;
 
         public iNesHeader(Rom rom)

@@ -20,11 +20,6 @@ namespace Blast
                 items.Add(new BlastGridProperty(grid));
         }
 
-        public IList<PropertyItem> Items
-        {
-            get { return items.AsReadOnly(); }
-        }
-
         public override PropertyDescriptorCollection GetProperties()
         {
             return GetProperties(null);

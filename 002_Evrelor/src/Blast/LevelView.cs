@@ -349,10 +349,17 @@ namespace Evrelor.Blast
                 return;
             lastTarget = cell;
 
-            int x = pressItemLocation.X + cell.X - pressCell.X;
-            int y = pressItemLocation.Y + cell.Y - pressCell.Y;
-            if (x != selectedObject.X || y != selectedObject.Y)
-                actions.MoveObject(selectedObject, x, y);
+            LevelPoint to = DraggedLocation(cell);
+            if (to.X != selectedObject.X || to.Y != selectedObject.Y)
+                actions.MoveObject(selectedObject, to.X, to.Y);
+        }
+
+        /// <summary>
+        /// Where the pressed object or passage goes: moved as far as the cursor from the press.
+        /// </summary>
+        LevelPoint DraggedLocation(Point cell)
+        {
+            return new LevelPoint(pressItemLocation.X + cell.X - pressCell.X, pressItemLocation.Y + cell.Y - pressCell.Y);
         }
 
         /// <summary>
@@ -387,10 +394,9 @@ namespace Evrelor.Blast
                 return;
             lastTarget = cell;
 
-            int x = pressItemLocation.X + cell.X - pressCell.X;
-            int y = pressItemLocation.Y + cell.Y - pressCell.Y;
-            if (x != selectedPassage.X || y != selectedPassage.Y)
-                actions.MovePassage(selectedPassage.Index, level.LevelIndex, new LevelPoint(x, y));
+            LevelPoint to = DraggedLocation(cell);
+            if (to.X != selectedPassage.X || to.Y != selectedPassage.Y)
+                actions.MovePassage(selectedPassage.Index, level.LevelIndex, to);
         }
 
         /// <summary>

@@ -875,6 +875,7 @@ namespace Evrelor {
             // 
             // ObjList
             // 
+            this.ObjList.BackColor = System.Drawing.SystemColors.Window;
             this.ObjList.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ObjList.Enabled = false;
             this.ObjList.FormattingEnabled = true;

@@ -9,13 +9,12 @@ namespace Evrelor
     public class PatternTableControl : iLab.InterpolatedBox
     {
         const int TilesPerRow = 16;
-        const int ImageSize = 128;
 
         Bitmap patterns;
         Color[] palette;
         int selectedPatternIndex;
         int updateDepth;
-        Bitmap renderedPatterns = new Bitmap(ImageSize, ImageSize);
+        Bitmap renderedPatterns = new Bitmap(Nes.PatternTable.ImageSize, Nes.PatternTable.ImageSize);
 
         public PatternTableControl()
         {
@@ -72,12 +71,12 @@ namespace Evrelor
                 return;
 
             var indexes = Nes.IndexedBitmap.Read(patterns);
-            for (int y = 0; y < ImageSize; y++)
+            for (int y = 0; y < Nes.PatternTable.ImageSize; y++)
             {
-                for (int x = 0; x < ImageSize; x++)
+                for (int x = 0; x < Nes.PatternTable.ImageSize; x++)
                 {
-                    int c = indexes[y * ImageSize + x] & 3;
-                    renderedPatterns.SetPixel(x, y, palette != null ? palette[c] : Color.FromArgb(c * 85, c * 85, c * 85));
+                    int c = indexes[y * Nes.PatternTable.ImageSize + x] & 3;
+                    renderedPatterns.SetPixel(x, y, palette[c]);
                 }
             }
             Invalidate();

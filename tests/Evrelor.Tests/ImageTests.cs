@@ -157,7 +157,7 @@ namespace Evrelor.Tests
         {
             for (int i = 0; i < 16; i++)
             {
-                Assert.Equal(StandInImage.SpritePalette(i), Rom.SpritePalette[i]);
+                Assert.Equal(Nes.NesColors.Colors[StandInImage.SpritePalette(i) & 0x3F], Rom.SpritePalette.GetColor(i));
             }
         }
 

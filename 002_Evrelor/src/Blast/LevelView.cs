@@ -79,11 +79,6 @@ namespace Evrelor.Blast
             }
         }
 
-        private bool ShouldSerializeLevel()
-        {
-            return false;
-        }
-
         public LevelViewEditMode EditMode
         {
             get { return editMode; }
@@ -236,7 +231,6 @@ namespace Evrelor.Blast
             if (level == null || actions == null)
                 return;
 
-            // Level pixels
             int lx = view.WorldBounds.X + x;
             int ly = view.WorldBounds.Y + y;
             var cell = new Point(lx / 16, ly / 16);

@@ -10,14 +10,8 @@ namespace Evrelor.Blast
         public readonly byte[] data;
         public readonly pHRom structDefs;
 
-        /// <summary>
-        /// gets the level that contains this structure def table
-        /// </summary>
         public Level Level { get; private set; }
 
-        /// <summary>
-        /// gets the number of entries in this table
-        /// </summary>
         public int Count { get; set; }
 
         public StructTable(Level level)

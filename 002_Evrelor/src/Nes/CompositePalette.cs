@@ -28,14 +28,6 @@ namespace Evrelor.Nes
             get { return colors == null; }
         }
 
-        /// <summary>
-        /// The NES colour index of entry i (0-15).
-        /// </summary>
-        public byte this[int i]
-        {
-            get { return colors[i]; }
-        }
-
         public Color GetColor(int i)
         {
             return NesColors.Colors[colors[i] & 0x3F];

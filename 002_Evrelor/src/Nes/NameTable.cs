@@ -58,6 +58,5 @@ namespace Evrelor.Nes
     /// </summary>
     public class SmallExtendedNameTable<T> : SmallNameTable
     {
-        public readonly T[,] ExtendedData = new T[Width, Height];
     }
 }

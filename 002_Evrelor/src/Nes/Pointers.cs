@@ -60,10 +60,6 @@ namespace Evrelor.Nes
         {
             return new pUhRom(offset);
         }
-        public static explicit operator int(pUhRom p)
-        {
-            return p.Offset;
-        }
         public static pUhRom operator +(pUhRom p, int i)
         {
             return new pUhRom(p.Offset + i);
@@ -86,18 +82,6 @@ namespace Evrelor.Nes
             this.Value = value;
         }
 
-        public static explicit operator pCpu(int value)
-        {
-            return new pCpu(value);
-        }
-        public static explicit operator int(pCpu p)
-        {
-            return p.Value;
-        }
-        public static pCpu operator +(pCpu p, int i)
-        {
-            return new pCpu(p.Value + i);
-        }
         public override string ToString()
         {
             return Value.ToString("X4");

@@ -54,7 +54,7 @@ namespace Evrelor.Nes
     }
 
     /// <summary>
-    /// A name table that also holds one T for each cell.
+    /// A SmallNameTable typed by the data its screen's cells come from.
     /// </summary>
     public class SmallExtendedNameTable<T> : SmallNameTable
     {

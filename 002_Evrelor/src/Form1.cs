@@ -345,17 +345,21 @@ namespace Evrelor
 
         private void LoadRom()
         {
-            rom = new BlastRom(romOpener.FileName);
+            var opened = new BlastRom(romOpener.FileName);
 
             // Any PAL header flag triggers the prompt. Only OK continues loading.
-            if (rom.Header.PalFlagA || rom.Header.PalFlagB != Evrelor.Nes.PalMode.Ntsc)
+            if (opened.Header.PalFlagA || opened.Header.PalFlagB != Evrelor.Nes.PalMode.Ntsc)
             {
                 if (MessageBox.Show("This ROM appears to be a PAL ROM, which is not supported. Click \"OK\" to load the ROM anyways.", "PAL ROM", MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                 {
+                    // The open image stays, and Save keeps writing its file (romSaver holds its path).
+                    romOpener.FileName = romSaver.FileName;
                     return;
                 }
             }
 
+            rom = opened;
+            romSaver.FileName = romOpener.FileName;
             levelEditor.Rom = rom;
             // levelIndex is not reset here. Opening another image keeps showing the same level
             // number.
@@ -419,8 +423,9 @@ namespace Evrelor
         {
             Passage pass = rom.Passages[index];
             Level level = rom.Levels[(int)pass.Level];
-            // Text is the first column, which holds the passage's level name.
+            // Text is the first column, which holds the passage's level name; the second holds its place.
             PassageList.Items[index].Text = level.LevelName;
+            PassageList.Items[index].SubItems[1].Text = pass.X.ToString() + ", " + pass.Y.ToString();
         }
 
         private void LoadLevel()
@@ -629,7 +634,7 @@ namespace Evrelor
             // scroll up
             if (ObjList.TopIndex > ObjList.SelectedIndex)
             {
-                ObjList.TopIndex = ObjList.TopIndex;
+                ObjList.TopIndex = ObjList.SelectedIndex;
                 return;
             }
 

@@ -237,6 +237,32 @@ namespace Evrelor.Tests
         }
 
         [Fact]
+        public void CancellingThePalPromptKeepsTheOpenImageAndItsEdits()
+        {
+            using (var w = new EditorWindow())
+            using (var cancel = new Timer { Interval = 50 })
+            {
+                w.Get<BlockSelector>("blockSelector").SelectedItemIndex = 7;
+                w.Actions.PaintBlock(5, 5);
+                string pal = Path.Combine(w.Folder, "pal.nes");
+                File.WriteAllBytes(pal, StandInImage.Build(true));
+                w.Get<OpenFileDialog>("romOpener").FileName = pal;
+                cancel.Tick += (s, e) =>
+                {
+                    foreach (var prompt in Application.OpenForms.Cast<Form>().Where(f => f.Text == "PAL ROM").ToArray())
+                    {
+                        prompt.DialogResult = DialogResult.Cancel;
+                    }
+                };
+                cancel.Start();
+                w.Call("LoadRom");
+
+                w.Click("btnSave_Click");
+                Assert.Equal(7, new BlastRom(w.FilePath).Levels[0].Map.GetBlockIndex(5, 5));
+            }
+        }
+
+        [Fact]
         public void CreateBackupWritesADatedCopyBesideTheFile()
         {
             using (var w = new EditorWindow())

@@ -81,6 +81,18 @@ namespace Evrelor.Tests
         }
 
         [Fact]
+        public void ScreenWithNoLevelRendersBlank()
+        {
+            using (var host = new LevelView())
+            {
+                var view = host.CreateNewScreenView();
+                view.Host = host;
+                view.Render();
+                Assert.All(Pixels.Read(view.GetScreenImage()), p => Assert.Equal(0, p));
+            }
+        }
+
+        [Fact]
         public void ScreenPaletteHoldsTheLevelAndSpriteColours()
         {
             BlastRom rom = TestImage.Load();

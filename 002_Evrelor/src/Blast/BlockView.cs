@@ -190,6 +190,8 @@ namespace Evrelor.Blast
 
         void DrawScrollBounds(Blitter b)
         {
+            if (Level == null) { return; }
+
             // draw scroll area indicators
             if (Level.ScrollMap.GetTopFlag(GridLocation.X, GridLocation.Y))
             {

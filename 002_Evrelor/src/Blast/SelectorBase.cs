@@ -264,7 +264,7 @@ namespace Evrelor.Blast
             {
                 scrollBar.Value = SelectionY * 2;
             }
-            else if (SelectionY > viewLower)
+            else if (SelectionY >= viewLower)
             {
                 int rows = Height / ItemPixelSize;
                 // Puts the selection about two rows above the bottom, clamped at 0; row 20 with 8

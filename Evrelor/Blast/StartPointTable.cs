@@ -12,7 +12,7 @@ namespace Evrelor.Blast
        public const int Size = 0x10;
 
        public const int EntrySizeInBytes = 2;
-       const int levelsPerConsole = 8;
+       const int levelsPerTable = 8;
        BlastRom rom;
 
        public StartPointTable(BlastRom rom)
@@ -25,18 +25,18 @@ namespace Evrelor.Blast
        		get{
        			// Levels 0-7 use the tank table and later indexes the overhead table; level 10
        			// reads overhead entry 2, at offset 4.
-       			bool isGuyLevel = levelIndex < levelsPerConsole;
-       			int index = levelIndex % levelsPerConsole;
-           		pUhRom tablePtr = (isGuyLevel ? LevelOffsetsList.TankStartPointTable : LevelOffsetsList.OverheadStartPointTable) + (index*EntrySizeInBytes);
+       			bool isTankLevel = levelIndex < levelsPerTable;
+       			int index = levelIndex % levelsPerTable;
+           		pUhRom tablePtr = (isTankLevel ? LevelOffsetsList.TankStartPointTable : LevelOffsetsList.OverheadStartPointTable) + (index*EntrySizeInBytes);
            
            		int x = rom[(pHRom)tablePtr];
            		int y = rom[(pHRom)tablePtr + 1];
            		return new LevelPoint(x, y);
            	}
        		set{
-       			bool isGuyLevel = levelIndex < levelsPerConsole;
-       			int index = levelIndex % levelsPerConsole;
-           		pUhRom tablePtr = (isGuyLevel ? LevelOffsetsList.TankStartPointTable : LevelOffsetsList.OverheadStartPointTable) + (index*EntrySizeInBytes);
+       			bool isTankLevel = levelIndex < levelsPerTable;
+       			int index = levelIndex % levelsPerTable;
+           		pUhRom tablePtr = (isTankLevel ? LevelOffsetsList.TankStartPointTable : LevelOffsetsList.OverheadStartPointTable) + (index*EntrySizeInBytes);
            
            		// X and Y are truncated to a byte each.
            		rom[(pHRom)tablePtr] = (byte)value.X;

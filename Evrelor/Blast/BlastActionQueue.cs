@@ -126,26 +126,26 @@ namespace Evrelor.Blast
                 InvalidBlockUsed.Raise(this);
         }
 
-        internal void PaintStruct(int iBlockToEdit, int newStructIndex)
+        internal void PaintStruct(int iBlockToEdit, int blockQuadrant)
         {
             CheckEditor("paint structure");
 
-            // Validity is judged from the selector's current selection, and newStructIndex is
+            // Validity is judged from the selector's current selection, and blockQuadrant is
             // passed through as given.
             bool structureIsValid = editor.StructSelector.SelectedItemIndex < editor.StructSelector.ItemCount;
             if (structureIsValid || AllowInvalidBlockStructCombo)
-                Do(new PaintStruct(editor.Level, iBlockToEdit, newStructIndex, editor.StructSelector.SelectedItemIndex));
+                Do(new PaintStruct(editor.Level, iBlockToEdit, blockQuadrant, editor.StructSelector.SelectedItemIndex));
             else
                 InvalidStructureUsed.Raise(this);
         }
 
-        internal void PaintCombo(int iStructDef, int ComboIndex)
+        internal void PaintCombo(int iStructDef, int structQuadrant)
         {
             CheckEditor("paint combo");
 
             bool comboIsValid = editor.ComboSelector.SelectedItemIndex < editor.ComboSelector.ItemCount;
             if (comboIsValid || AllowInvalidBlockStructCombo)
-                Do(new PaintCombo(editor.Level, iStructDef, ComboIndex, editor.ComboSelector.SelectedItemIndex));
+                Do(new PaintCombo(editor.Level, iStructDef, structQuadrant, editor.ComboSelector.SelectedItemIndex));
             else
                 InvalidComboUsed.Raise(this);
         }

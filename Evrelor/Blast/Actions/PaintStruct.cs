@@ -4,29 +4,30 @@ using System.Collections.Generic;
 namespace Evrelor.Blast.Actions
 {
     /// <summary>
-    /// Paints one tile value into a block definition and redraws the screens that use that block.
+    /// Paints one structure index into a quadrant of a block definition and redraws the screens
+    /// that use that block.
     /// </summary>
     class PaintStruct : PaintBase<PaintStruct, PaintStruct.structEdit>
     {
         internal struct structEdit
         {
             public int modifiedBlockIndex;
-            public int tileIndex;
+            public int quadrant;
             public int oldValue;
             public int newValue;
 
-            public structEdit(int index, int tile, int value)
+            public structEdit(int index, int quadrant, int value)
             {
                 this.modifiedBlockIndex = index;
-                this.tileIndex = tile;
+                this.quadrant = quadrant;
                 this.newValue = value;
                 // Filled in by GetOldValue before the first Do.
                 oldValue = 0;
             }
         }
 
-        public PaintStruct(Level level, int blockIndex, int tileIndex, int newValue)
-            : base(level, new structEdit(blockIndex, tileIndex, newValue))
+        public PaintStruct(Level level, int blockIndex, int quadrant, int newValue)
+            : base(level, new structEdit(blockIndex, quadrant, newValue))
         {
             SetAffectedScreens();
         }
@@ -52,18 +53,18 @@ namespace Evrelor.Blast.Actions
         {
             BlockDef def = Level.BlockDefs[edit.modifiedBlockIndex];
             // Cast to byte, so values above 255 wrap: 260 is stored as 4.
-            def[edit.tileIndex] = (byte)edit.newValue;
+            def[edit.quadrant] = (byte)edit.newValue;
         }
 
         protected override void UndoSingleEdit(structEdit edit)
         {
             BlockDef def = Level.BlockDefs[edit.modifiedBlockIndex];
-            def[edit.tileIndex] = (byte)edit.oldValue;
+            def[edit.quadrant] = (byte)edit.oldValue;
         }
 
         protected override void GetOldValue(ref structEdit edit)
         {
-            edit.oldValue = Level.BlockDefs[edit.modifiedBlockIndex][edit.tileIndex];
+            edit.oldValue = Level.BlockDefs[edit.modifiedBlockIndex][edit.quadrant];
         }
 
         private bool ShouldDrawScreen(AffectedScreen screen)

@@ -302,7 +302,7 @@ namespace Evrelor.Blast
             get { return new CellIndex(0, selectedItemIndex / ItemsPerView); }
         }
 
-        public BlockSelectorScreen GetEditorContaininngSelection()
+        public BlockSelectorScreen GetEditorContainingSelection()
         {
             return Screens.GetViewAt(EditorContainingSelection_Location) as BlockSelectorScreen;
         }

@@ -102,7 +102,7 @@ namespace Evrelor.Blast
 			// @formatter:on
 		);
 
-		public static SpriteDef RedCatepillarDropper = MakeSprite(2, 2, 0xA4, BlastSpriteColor.Red);
+		public static SpriteDef RedCaterpillarDropper = MakeSprite(2, 2, 0xA4, BlastSpriteColor.Red);
 		public static SpriteDef RedFlyer = MakeSprite_MirrorV(2, 0xC6, BlastSpriteColor.Red);
 		public static SpriteDef Flyer = MakeSprite_MirrorV(2, 0xC6, BlastSpriteColor.Gray);
 		public static SpriteDef Hand = MakeSprite(2, 3, 0xCB);
@@ -202,7 +202,7 @@ namespace Evrelor.Blast
 			SwoopingSphere,
 			Bee,
 			Orb,
-			RedCatepillarDropper,
+			RedCaterpillarDropper,
 			Shooter,
 			KamikazeOrb,
 			Hopper,

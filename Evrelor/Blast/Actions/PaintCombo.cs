@@ -19,13 +19,13 @@ namespace Evrelor.Blast.Actions
         {
             // Both constructors must register the affected-screen predicate; a combined action
             // gets its own.
-            SetAffectedSCreens();
+            SetAffectedScreens();
         }
 
         public PaintCombo(PaintCombo a, PaintCombo b)
             : base(a, b)
         {
-            SetAffectedSCreens();
+            SetAffectedScreens();
         }
 
         #endregion
@@ -57,7 +57,7 @@ namespace Evrelor.Blast.Actions
 
         #region GetAffectedScreens
 
-        void SetAffectedSCreens()
+        void SetAffectedScreens()
         {
             AffectedScreens = new PredicateScreenList(Level.LevelIndex, ShouldDrawScreen);
         }

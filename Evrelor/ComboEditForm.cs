@@ -31,8 +31,8 @@ namespace Evrelor
 			// Unsubscribed in OnClosing; otherwise the shared action queue would keep this form
 			// referenced and reloading it after it closes.
 			var actQueue = Program.Actions;
-			actQueue.ActionDone += this.OnActionUndone;
-			actQueue.ActionUndone += this.OnActionDone;
+			actQueue.ActionDone += this.OnActionDone;
+			actQueue.ActionUndone += this.OnActionUndone;
 
 			this.CreateControlArrays();
 		}
@@ -44,8 +44,8 @@ namespace Evrelor
 		{
 			base.OnClosing(e);
 			var actQueue = Program.Actions;
-			actQueue.ActionDone -= this.OnActionUndone;
-			actQueue.ActionUndone -= this.OnActionDone;
+			actQueue.ActionDone -= this.OnActionDone;
+			actQueue.ActionUndone -= this.OnActionUndone;
 		}
 		public Level Level
 		{

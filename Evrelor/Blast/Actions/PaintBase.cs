@@ -96,17 +96,17 @@ namespace Evrelor.Blast.Actions
 
         protected override BlastActionQueue.BlastAction tryToCombine(BlastActionQueue.BlastAction olderAction)
         {
-            TThis different = olderAction as TThis;
+            TThis older = olderAction as TThis;
 
-            if (different == null)
+            if (older == null)
                 return null;
 
             // Actions on different levels never merge.
             if (olderAction.AffectedScreens.AffectedLevel != this.AffectedScreens.AffectedLevel)
                 return null;
 
-            if (ShouldCombineWith(different))
-                return CombineWith((TThis)olderAction);
+            if (ShouldCombineWith(older))
+                return CombineWith(older);
 
             return null;
         }

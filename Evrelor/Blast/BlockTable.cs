@@ -31,7 +31,7 @@ namespace Evrelor.Blast
             this.data = (byte[])level.Rom;
             // Assumes the block table runs right up to the map data: a gap of 0x200 bytes gives
             // 128 blocks.
-            Count = (level.GetDataOffset(LevelDataPointers.Map).Offset - level.GetDataOffset(LevelDataPointers.BlockDefs).Offset)/4;
+            Count = (level.GetDataOffset(LevelDataPointers.Map).Offset - level.GetDataOffset(LevelDataPointers.BlockDefs).Offset)/BlockDef.Size;
             blockDefs = level.GetDataOffset(LevelDataPointers.BlockDefs);
         }
 
@@ -40,7 +40,7 @@ namespace Evrelor.Blast
         public BlockDef this[int i]
         {
             // Each block is four structure indexes; i is not checked against Count.
-            get{ return new BlockDef(data, blockDefs + (4*i)); }
+            get{ return new BlockDef(data, blockDefs + (BlockDef.Size*i)); }
         }
     } 
 

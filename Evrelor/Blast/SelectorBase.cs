@@ -15,8 +15,7 @@ namespace Evrelor.Blast
         where TViewType : SelectorBase<TSelector,TViewType>.SelectorViewBase, new()
     {
         /// <summary>
-        /// Scroll bar units per item row, so one unit is half a row. ScrollSelectionIntoView
-        /// multiplies by a literal 2, so keep the two equal.
+        /// Scroll bar units per item row, so one unit is half a row.
         /// </summary>
         public const int ScrollBarValuePerRow = 2;
 
@@ -262,14 +261,14 @@ namespace Evrelor.Blast
             // it is put at the top row.
             if (SelectionY < viewUpper)
             {
-                scrollBar.Value = SelectionY * 2;
+                scrollBar.Value = SelectionY * ScrollBarValuePerRow;
             }
             else if (SelectionY >= viewLower)
             {
                 int rows = Height / ItemPixelSize;
                 // Puts the selection about two rows above the bottom, clamped at 0; row 20 with 8
                 // visible rows gives value 28.
-                scrollBar.Value = Math.Max((SelectionY - rows + 2) * 2, 0);
+                scrollBar.Value = Math.Max((SelectionY - rows + 2) * ScrollBarValuePerRow, 0);
             }
         }
 

@@ -800,10 +800,10 @@ namespace Evrelor
             ExitSpecialEditMode(true);
         }
 
-        private void ExitSpecialEditMode(bool SetEditMode)
+        private void ExitSpecialEditMode(bool restoreLastMode)
         {
             InfoPanel.Hide();
-            if (SetEditMode)
+            if (restoreLastMode)
                 this.SetEditMode(lastNormalMode);
         }
 

@@ -81,13 +81,13 @@ namespace Evrelor.Blast.Actions
 
             for (int x = 0; x < 4; x++)
             {
-                int blockw = blockX + x;
+                int mapX = blockX + x;
 
                 for (int y = 0; y < 4; y++)
                 {
-                    int blockh = blockY + y;
+                    int mapY = blockY + y;
 
-                    int blockIndex = map.GetBlockIndex(blockw, blockh);
+                    int blockIndex = map.GetBlockIndex(mapX, mapY);
 
                     for (int j = 0; j < Edits.Count; j++)
                     {
